@@ -677,22 +677,6 @@ namespace WebMonDataImporterTool
             }
         }
 
-        private string GetConnectionString(DatabaseSettings configuration)
-        {
-            var connString = string.Format("Connection Timeout=20; Data Source={0}; Initial Catalog=\"{1}\";", configuration.SQLServerAddress, configuration.DatabaseName);
-
-	        if (configuration.AuthentificationType == AuthentificationType.WindowsAuthentification)
-	        {
-		        connString += "Trusted_Connection=Yes";
-	        }
-	        else
-	        {
-                connString += string.Format("Trusted_Connection=False; User ID={0}; Password={1};", configuration.UserName, configuration.Password);
-	        }
-
-	        return connString;
-        }
-
 	    private void SetCheckedVersion(DataImporterType type)
 		{
 			this.rbWebMon2009.Checked = type == DataImporterType.From2009;

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DataImporterService;
+using Gui.Wizard;
 using WebMonDataImporterTool.DataImporterService;
 using WebMonDataImporterTool.Properties;
 using Xunit;
@@ -181,6 +183,57 @@ namespace WebMon.Tests
             {
                 session.Next("wizardPageSelectStartDate");
                 Assert.Equal(DateTime.Today.AddYears(-1), session.Get<DateTimePicker>("dateTimePicker").Value);
+            }
+        }
+    
+
+        private static WizardSession StartImport()
+        {
+            var session = new WizardSession(new Settings { ImporterType = DataImporterType.From2012, EmbededDatabasePath = FirebirdFile, StartDate = DateTime.Today.AddDays(-30) });
+            session.Next("wizardPageProgress");
+            return session;
+        }
+
+        [Fact]
+        public void ImportRunsThroughTheServiceToTheCompletedPage()
+        {
+            using (var host = DataImporterStandIn.Open(new DataImporterStandIn(100)))
+            using (var session = StartImport())
+            {
+                var progressBar = session.Get<ProgressBar>("progressBar");
+                WizardSession.Pump(() => progressBar.Value > 0);
+                Assert.Equal(Resources.StatusInProgress, session.Get<Label>("lblStatus").Text);
+
+                WizardSession.Pump(() => session.PageName == "wizardPageFinish");
+                Assert.Equal(Resources.ImportCompletedOkTitle, session.Get<InfoPage>("infoPageFinish").PageTitle);
+                Assert.False(session.Wizard.btnBack.Enabled);
+                Assert.False(session.Wizard.CancelEnabled);
+                Assert.True(session.Wizard.btnNext.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ImportWithoutTheServiceEndsOnTheFailurePage()
+        {
+            using (var session = StartImport())
+            {
+                WizardSession.Pump(() => session.PageName == "wizardPageFinish");
+                var finish = session.Get<InfoPage>("infoPageFinish");
+                Assert.Equal(Resources.ImportFailedTitle, finish.PageTitle);
+                Assert.Contains(Resources.ServiceConnectionError.Split('{')[0], finish.PageText);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowDuringAnImportStopsIt()
+        {
+            var service = new DataImporterStandIn(1000);
+            using (var host = DataImporterStandIn.Open(service))
+            using (var session = StartImport())
+            {
+                WizardSession.Pump(() => session.Get<Label>("lblStatus").Text == Resources.StatusInProgress);
+                session.Form.Close();
+                Assert.Equal(DataImporterStatusType.Canceled, service.GetProgress().Status);
             }
         }
     }

@@ -54,7 +54,7 @@ namespace WebMon.LoggingProcessor
             {
                 /// Include
                 case LoggingStatus.Include:
-                    shouldLog = !DetermineMatchForExcluded(loggingOptions, message);
+                    shouldLog = DetermineMatchForExcluded(loggingOptions, message);
                     break;
 
                 /// Disabled

@@ -10,7 +10,8 @@ namespace WebMon.Common.Data
     }
 
     /// <summary>
-    /// The logging rules: which requests are not stored, and which keep their full URL.
+    /// The logging rules: which requests are stored (Include) or not stored (Exclude), and which keep
+    /// their full URL.
     /// </summary>
     public class LoggingOptions
     {

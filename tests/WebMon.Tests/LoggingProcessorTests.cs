@@ -94,8 +94,8 @@ namespace WebMon.Tests
             options.ExcludedDomains.Add("ads.example.com");
 
             options.Status = LoggingStatus.Include;
-            Assert.True(ShouldLog(Message("a.example.org")));
-            Assert.False(ShouldLog(Message("ads.example.com")));
+            Assert.False(ShouldLog(Message("a.example.org")));
+            Assert.True(ShouldLog(Message("ads.example.com")));
 
             options.Status = LoggingStatus.Disabled;
             Assert.False(ShouldLog(Message("a.example.org")));

@@ -24,7 +24,7 @@ namespace WebMon.LoggingProcessor
         public ILoggingSettings LoggingSettings { get; set; }
         #endregion Properties 
 
-        #region Methods (11) 
+        #region Methods (10) 
 
         // Public Methods (3) 
 
@@ -88,18 +88,16 @@ namespace WebMon.LoggingProcessor
             }
         }
 
-        // Private Methods (8) 
+        // Private Methods (7) 
 
         private bool DetermineMatchForExcluded(LoggingOptions loggingOptions, RequestMessage message)
         {
-            bool match = DetermineCustomMatch(loggingOptions.ExcludedDomains, loggingOptions.ExcludedCategories, loggingOptions.ExcludedEntities, message);
-            return match;
+            return DetermineCustomMatch(loggingOptions.ExcludedDomains, loggingOptions.ExcludedCategories, loggingOptions.ExcludedEntities, message);
         }
 
         private bool DetermineMatchForFullUrl(LoggingOptions loggingOptions, RequestMessage message)
         {
-            bool match = DetermineCustomMatch(loggingOptions.FullUrlDomains, loggingOptions.FullUrlCategories, loggingOptions.FullUrlEntities, message);
-            return match;
+            return DetermineCustomMatch(loggingOptions.FullUrlDomains, loggingOptions.FullUrlCategories, loggingOptions.FullUrlEntities, message);
         }
 
         /// <summary>
@@ -125,9 +123,7 @@ namespace WebMon.LoggingProcessor
 
         private bool DetermineMatchByDomain(IEnumerable<string> ruleDomains, RequestMessage message)
         {
-            bool match = false;
-            match = ruleDomains.Any(d => d.Equals(message.Domain, StringComparison.OrdinalIgnoreCase));
-            return match;
+            return ruleDomains.Any(d => d.Equals(message.Domain, StringComparison.OrdinalIgnoreCase));
         }
 
         private bool DetermineMatchByCategory(IEnumerable<string> ruleCategories, RequestMessage message)

@@ -550,7 +550,7 @@ namespace WebMonDataImporterTool
 
         private bool ValidateFolder(DataImporterType version, string path)
 		{
-		    var sucess = true;
+		    var success = true;
             switch (version)
 			{
 				case DataImporterType.From2009:
@@ -558,7 +558,7 @@ namespace WebMonDataImporterTool
 					{
 						System.Windows.Forms.MessageBox.Show(Properties.Resources.WebMon2009FolderNotFound, Properties.Resources.WebMonImporter, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
-                        sucess = false;
+                        success = false;
                     }
 					else
 					{
@@ -567,7 +567,7 @@ namespace WebMonDataImporterTool
 						{
 							 System.Windows.Forms.MessageBox.Show(Properties.Resources.WebMon2009NoDatabasesFound, Properties.Resources.WebMonImporter, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
-                            sucess = false;
+                            success = false;
                         }
 					}
 					break;
@@ -579,7 +579,7 @@ namespace WebMonDataImporterTool
 					{
 						System.Windows.Forms.MessageBox.Show(Properties.Resources.WebMon2011DatabaseNotFound, Properties.Resources.WebMonImporter, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
-                        sucess = false;
+                        success = false;
                     }
 					break;
 				
@@ -589,7 +589,7 @@ namespace WebMonDataImporterTool
 					{
 						System.Windows.Forms.MessageBox.Show(Properties.Resources.WebMon2012DatabaseNotFound, Properties.Resources.WebMonImporter, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
-                        sucess = false;
+                        success = false;
                     }
 					break;
 
@@ -599,12 +599,12 @@ namespace WebMonDataImporterTool
 					{
                         MessageBox.Show(Resources.WebMonDatabaseNotFound, Properties.Resources.WebMonImporter, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
-                        sucess = false;
+                        success = false;
                     }
 					break;	
 			}
 
-		    return sucess;
+		    return success;
 		}
 
         private bool ValidateDatabaseSettings(DataImporterType version, DatabaseSettings configuration)
@@ -839,7 +839,7 @@ namespace WebMonDataImporterTool
 		}
         #endregion
 
-		#region Registy
+		#region Registry
 
         public string ReadValueFromRegistry(string path, string keyName)
         {
